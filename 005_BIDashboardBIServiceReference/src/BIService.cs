@@ -36,3 +36,10 @@ namespace BIDashboard.BIServiceReference {
         string EndGetString(global::System.IAsyncResult result);
     }
 }
+
+namespace BIDashboard.BIServiceReference {
+    // This older reference's data contracts are the BIDataServiceReference classes under its own names.
+    public class Customer : BIDashboard.BIDataServiceReference.Customer { }
+    public class Order : BIDashboard.BIDataServiceReference.Order { }
+    public class SalesPeople : BIDashboard.BIDataServiceReference.SalesPeople { }
+}

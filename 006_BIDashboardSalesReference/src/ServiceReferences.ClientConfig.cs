@@ -45,3 +45,10 @@ namespace BIDashboard.SalesReference {
 }
 
 #pragma warning restore 1591
+
+namespace BIDashboard.SalesReference {
+    // This older reference's data contracts are the BIDataServiceReference classes under its own names.
+    public class Customer : BIDashboard.BIDataServiceReference.Customer { }
+    public class Order : BIDashboard.BIDataServiceReference.Order { }
+    public class SalesPeople : BIDashboard.BIDataServiceReference.SalesPeople { }
+}

@@ -56,6 +56,11 @@ namespace BIDashboard.Views
             RadWindow.Alert("Report Saved Successfully!");
         }
 
+        private void xSaveButton_Click(object sender, RoutedEventArgs e)
+        {
+            SaveUserReportType(this.DataContext as IDashboardReport);
+        }
+
         private void Button_Click_1(object sender, RoutedEventArgs e)
         {
             (this.Parent as ContentControl).Content = null;

@@ -44,6 +44,9 @@ namespace BIDashboard.Views
             if (context == null)
             {
                 context = new BIDataServiceClient();
+                context.GetCustomersCompleted += context_GetCustomersCompleted;
+                context.GetOrdersCompleted += context_GetOrdersCompleted;
+                context.GetSalesPeopleCompleted += context_GetSalesPeopleCompleted;
             }
             xReportList.ItemsSource = main.myReports;
         }

@@ -1,0 +1,312 @@
+namespace BIDashboard.BIDataServiceReference {
+    using System;
+    using System.Collections.ObjectModel;
+    using System.ComponentModel;
+    using System.Runtime.Serialization;
+    using System.ServiceModel;
+    
+    
+    [DataContract(Name="Customer", Namespace="http://schemas.datacontract.org/2004/07/BIDashboard.Web", IsReference=true)]
+    public partial class Customer {
+        [DataMember] public int ID { get; set; }
+        [DataMember] public string Name { get; set; }
+        [DataMember] public string City { get; set; }
+        [DataMember] public string State { get; set; }
+    }
+    
+    [DataContract(Name="Order", Namespace="http://schemas.datacontract.org/2004/07/BIDashboard.Web", IsReference=true)]
+    public partial class Order {
+        [DataMember] public int ID { get; set; }
+        [DataMember] public int CustomerID { get; set; }
+        [DataMember] public double Price { get; set; }
+        [DataMember] public DateTime ShipDate { get; set; }
+        [DataMember] public int SalesID { get; set; }
+    }
+    
+    [DataContract(Name="SalesPeople", Namespace="http://schemas.datacontract.org/2004/07/BIDashboard.Web", IsReference=true)]
+    public partial class SalesPeople {
+        [DataMember] public int ID { get; set; }
+        [DataMember] public string Name { get; set; }
+        [DataMember] public string Title { get; set; }
+        [DataMember] public string Specialty { get; set; }
+    }
+    
+    public partial class GetCustomersCompletedEventArgs : AsyncCompletedEventArgs {
+        private object[] results;
+        
+        public GetCustomersCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public ObservableCollection<Customer> Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((ObservableCollection<Customer>)(this.results[0]));
+            }
+        }
+    }
+    
+    public partial class GetOrdersCompletedEventArgs : AsyncCompletedEventArgs {
+        private object[] results;
+        
+        public GetOrdersCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public ObservableCollection<Order> Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((ObservableCollection<Order>)(this.results[0]));
+            }
+        }
+    }
+    
+    public partial class GetSalesPeopleCompletedEventArgs : AsyncCompletedEventArgs {
+        private object[] results;
+        
+        public GetSalesPeopleCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public ObservableCollection<SalesPeople> Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((ObservableCollection<SalesPeople>)(this.results[0]));
+            }
+        }
+    }
+    
+    public partial class GetSalesPeopleWithOrdersCompletedEventArgs : AsyncCompletedEventArgs {
+        private object[] results;
+        
+        public GetSalesPeopleWithOrdersCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public ObservableCollection<SalesPeople> Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((ObservableCollection<SalesPeople>)(this.results[0]));
+            }
+        }
+    }
+    
+    public partial class GetStringCompletedEventArgs : AsyncCompletedEventArgs {
+        private object[] results;
+        
+        public GetStringCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public string Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((string)(this.results[0]));
+            }
+        }
+    }
+    
+    /// <summary>
+    /// The service proxy: each XxxAsync call raises XxxCompleted through the synchronization
+    /// context of the caller. The default constructor reads the endpoint
+    /// "BIDataServiceReference.BIDataService" from configuration.
+    /// </summary>
+    public partial class BIDataServiceClient : ClientBase<BIDataService>, BIDataService {
+        
+        public BIDataServiceClient() {
+        }
+        
+        public event EventHandler<GetCustomersCompletedEventArgs> GetCustomersCompleted;
+        
+        IAsyncResult BIDataService.BeginGetCustomers(AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetCustomers(callback, asyncState);
+        }
+        
+        ObservableCollection<Customer> BIDataService.EndGetCustomers(IAsyncResult result) {
+            return base.Channel.EndGetCustomers(result);
+        }
+        
+        public void GetCustomersAsync() {
+            this.GetCustomersAsync(null);
+        }
+        
+        public void GetCustomersAsync(object userState) {
+            this.InvokeAsync(
+                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetCustomers(callback, asyncState),
+                result => new object[] { ((BIDataService)(this)).EndGetCustomers(result) },
+                state => {
+                    InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                    if ((this.GetCustomersCompleted != null)) {
+                        this.GetCustomersCompleted(this, new GetCustomersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                    }
+                }, userState);
+        }
+        
+        public event EventHandler<GetOrdersCompletedEventArgs> GetOrdersCompleted;
+        
+        IAsyncResult BIDataService.BeginGetOrders(AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetOrders(callback, asyncState);
+        }
+        
+        ObservableCollection<Order> BIDataService.EndGetOrders(IAsyncResult result) {
+            return base.Channel.EndGetOrders(result);
+        }
+        
+        public void GetOrdersAsync() {
+            this.GetOrdersAsync(null);
+        }
+        
+        public void GetOrdersAsync(object userState) {
+            this.InvokeAsync(
+                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetOrders(callback, asyncState),
+                result => new object[] { ((BIDataService)(this)).EndGetOrders(result) },
+                state => {
+                    InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                    if ((this.GetOrdersCompleted != null)) {
+                        this.GetOrdersCompleted(this, new GetOrdersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                    }
+                }, userState);
+        }
+        
+        public event EventHandler<GetSalesPeopleCompletedEventArgs> GetSalesPeopleCompleted;
+        
+        IAsyncResult BIDataService.BeginGetSalesPeople(AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetSalesPeople(callback, asyncState);
+        }
+        
+        ObservableCollection<SalesPeople> BIDataService.EndGetSalesPeople(IAsyncResult result) {
+            return base.Channel.EndGetSalesPeople(result);
+        }
+        
+        public void GetSalesPeopleAsync() {
+            this.GetSalesPeopleAsync(null);
+        }
+        
+        public void GetSalesPeopleAsync(object userState) {
+            this.InvokeAsync(
+                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetSalesPeople(callback, asyncState),
+                result => new object[] { ((BIDataService)(this)).EndGetSalesPeople(result) },
+                state => {
+                    InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                    if ((this.GetSalesPeopleCompleted != null)) {
+                        this.GetSalesPeopleCompleted(this, new GetSalesPeopleCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                    }
+                }, userState);
+        }
+        
+        public event EventHandler<GetSalesPeopleWithOrdersCompletedEventArgs> GetSalesPeopleWithOrdersCompleted;
+        
+        IAsyncResult BIDataService.BeginGetSalesPeopleWithOrders(AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetSalesPeopleWithOrders(callback, asyncState);
+        }
+        
+        ObservableCollection<SalesPeople> BIDataService.EndGetSalesPeopleWithOrders(IAsyncResult result) {
+            return base.Channel.EndGetSalesPeopleWithOrders(result);
+        }
+        
+        public void GetSalesPeopleWithOrdersAsync() {
+            this.GetSalesPeopleWithOrdersAsync(null);
+        }
+        
+        public void GetSalesPeopleWithOrdersAsync(object userState) {
+            this.InvokeAsync(
+                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetSalesPeopleWithOrders(callback, asyncState),
+                result => new object[] { ((BIDataService)(this)).EndGetSalesPeopleWithOrders(result) },
+                state => {
+                    InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                    if ((this.GetSalesPeopleWithOrdersCompleted != null)) {
+                        this.GetSalesPeopleWithOrdersCompleted(this, new GetSalesPeopleWithOrdersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                    }
+                }, userState);
+        }
+        
+        public event EventHandler<GetStringCompletedEventArgs> GetStringCompleted;
+        
+        IAsyncResult BIDataService.BeginGetString(AsyncCallback callback, object asyncState) {
+            return base.Channel.BeginGetString(callback, asyncState);
+        }
+        
+        string BIDataService.EndGetString(IAsyncResult result) {
+            return base.Channel.EndGetString(result);
+        }
+        
+        public void GetStringAsync() {
+            this.GetStringAsync(null);
+        }
+        
+        public void GetStringAsync(object userState) {
+            this.InvokeAsync(
+                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetString(callback, asyncState),
+                result => new object[] { ((BIDataService)(this)).EndGetString(result) },
+                state => {
+                    InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
+                    if ((this.GetStringCompleted != null)) {
+                        this.GetStringCompleted(this, new GetStringCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
+                    }
+                }, userState);
+        }
+        
+        private void InvokeAsync(BeginOperationDelegate onBegin, EndOperationDelegate onEnd, System.Threading.SendOrPostCallback onCompleted, object userState) {
+            // Mono's ClientBase calls back on the I/O thread: the completion is posted to the
+            // caller's synchronization context, as Silverlight's does.
+            AsyncOperation operation = AsyncOperationManager.CreateOperation(userState);
+            base.InvokeAsync(onBegin, null, onEnd, state => operation.PostOperationCompleted(onCompleted, state), userState);
+        }
+        
+        protected override BIDataService CreateChannel() {
+            return new BIDataServiceClientChannel(this);
+        }
+        
+        private class BIDataServiceClientChannel : ChannelBase<BIDataService>, BIDataService {
+            
+            public BIDataServiceClientChannel(ClientBase<BIDataService> client) : 
+                    base(client) {
+            }
+            
+            public IAsyncResult BeginGetCustomers(AsyncCallback callback, object asyncState) {
+                return base.BeginInvoke("GetCustomers", new object[0], callback, asyncState);
+            }
+            
+            public ObservableCollection<Customer> EndGetCustomers(IAsyncResult result) {
+                return ((ObservableCollection<Customer>)(base.EndInvoke("GetCustomers", new object[0], result)));
+            }
+            
+            public IAsyncResult BeginGetOrders(AsyncCallback callback, object asyncState) {
+                return base.BeginInvoke("GetOrders", new object[0], callback, asyncState);
+            }
+            
+            public ObservableCollection<Order> EndGetOrders(IAsyncResult result) {
+                return ((ObservableCollection<Order>)(base.EndInvoke("GetOrders", new object[0], result)));
+            }
+            
+            public IAsyncResult BeginGetSalesPeople(AsyncCallback callback, object asyncState) {
+                return base.BeginInvoke("GetSalesPeople", new object[0], callback, asyncState);
+            }
+            
+            public ObservableCollection<SalesPeople> EndGetSalesPeople(IAsyncResult result) {
+                return ((ObservableCollection<SalesPeople>)(base.EndInvoke("GetSalesPeople", new object[0], result)));
+            }
+            
+            public IAsyncResult BeginGetSalesPeopleWithOrders(AsyncCallback callback, object asyncState) {
+                return base.BeginInvoke("GetSalesPeopleWithOrders", new object[0], callback, asyncState);
+            }
+            
+            public ObservableCollection<SalesPeople> EndGetSalesPeopleWithOrders(IAsyncResult result) {
+                return ((ObservableCollection<SalesPeople>)(base.EndInvoke("GetSalesPeopleWithOrders", new object[0], result)));
+            }
+            
+            public IAsyncResult BeginGetString(AsyncCallback callback, object asyncState) {
+                return base.BeginInvoke("GetString", new object[0], callback, asyncState);
+            }
+            
+            public string EndGetString(IAsyncResult result) {
+                return ((string)(base.EndInvoke("GetString", new object[0], result)));
+            }
+        }
+    }
+}
