@@ -1,0 +1,93 @@
+using System;
+using System.Collections;
+using System.Linq;
+using System.ServiceModel;
+using System.Windows.Controls;
+using BIDashboard.BIDataServiceReference;
+using BIDashboard.CustomClasses;
+using BIDashboard.Views;
+using PluginHost;
+using Telerik.Windows.Controls;
+using Xunit;
+
+namespace BIDashboard.Tests
+{
+    /// <summary>The dashboard's service client against BIDataService hosted over HTTP on a test database.</summary>
+    [Collection("Database")]
+    public class ServiceTests
+    {
+        static ServiceTests()
+        {
+            // Opened once, on a thread of its own, as in its web server: Mono's ServiceHost.Open leaves an
+            // ambient transaction on its thread, and with a test's dispatcher there the service would run on it.
+            var host = new ServiceHost(typeof(BIDashboard.Web.BIDataService), new Uri("http://127.0.0.1:8097/BIDataService.svc"));
+            host.AddServiceEndpoint(typeof(BIDashboard.Web.BIDataService), new BasicHttpBinding(), "");
+            var thread = new System.Threading.Thread(() => host.Open());
+            thread.Start();
+            thread.Join();
+        }
+
+        public ServiceTests()
+        {
+            TestDatabase.Create();
+            TestDatabase.Insert("Customers", 1, "Ann", "Austin", "TX");
+            TestDatabase.Insert("Customers", 2, "Bo", "Boise", "ID");
+            TestDatabase.Insert("SalesPeople", 1, "Sam", "Rep", "Bikes");
+            TestDatabase.Insert("SalesPeople", 2, "Pat", "Lead", "Cars");
+            TestDatabase.Insert("Orders", 1, 2, 9.5, new DateTime(2024, 5, 1), 1);
+            Plugin.Start(typeof(App).Assembly);
+        }
+
+        static void PumpUntil(Func<bool> done)
+        {
+            while (!done() && Plugin.Pump(TimeSpan.FromSeconds(20))) { }
+        }
+
+        [Fact]
+        public void EveryOperationReturnsTheDatabaseRowsThroughWcf()
+        {
+            var client = ((MainPage)Plugin.Root).context;
+            ICollection customers = null, orders = null, salesPeople = null, withOrders = null;
+            string text = null;
+            client.GetCustomersCompleted += (s, e) => customers = e.Result;
+            client.GetOrdersCompleted += (s, e) => orders = e.Result;
+            client.GetSalesPeopleCompleted += (s, e) => salesPeople = e.Result;
+            client.GetSalesPeopleWithOrdersCompleted += (s, e) => withOrders = e.Result;
+            client.GetStringCompleted += (s, e) => text = e.Result;
+            client.GetCustomersAsync();
+            client.GetOrdersAsync();
+            client.GetSalesPeopleAsync();
+            client.GetSalesPeopleWithOrdersAsync();
+            client.GetStringAsync();
+            PumpUntil(() => customers != null && orders != null && salesPeople != null && withOrders != null && text != null);
+
+            Assert.Equal(new[] { "Ann|Austin|TX", "Bo|Boise|ID" }, customers.Cast<Customer>().Select(c => c.Name + "|" + c.City + "|" + c.State).OrderBy(c => c));
+            var order = orders.Cast<Order>().Single();
+            Assert.Equal(new object[] { 1, 2, 9.5, new DateTime(2024, 5, 1), 1 }, new object[] { order.ID, order.CustomerID, order.Price, order.ShipDate, order.SalesID });
+            Assert.Equal(new[] { "Pat|Lead|Cars", "Sam|Rep|Bikes" }, salesPeople.Cast<SalesPeople>().Select(p => p.Name + "|" + p.Title + "|" + p.Specialty).OrderBy(p => p));
+            Assert.Equal("Sam", withOrders.Cast<SalesPeople>().Single().Name);
+            Assert.Equal("Bob", text);
+        }
+
+        [Theory]
+        [InlineData("Customers", 2)]
+        [InlineData("Orders", 1)]
+        [InlineData("SalesPeople", 2)]
+        public void AHeldReportAndAServiceCallBuildThePaneFromTheServiceRows(string dataName, int rows)
+        {
+            Plugin.Click("xUserViewButton");
+            var view = (UserViewControl)((ContentControl)Plugin.Find("xMainTransition")).Content;
+            view._holderUserReport = new UserReports { myID = 7, myReport = new GridReport { DataName = dataName } };
+            if (dataName == "Customers") view.context.GetCustomersAsync();
+            if (dataName == "Orders") view.context.GetOrdersAsync();
+            if (dataName == "SalesPeople") view.context.GetSalesPeopleAsync();
+            var panes = ((RadPaneGroup)Plugin.Find("xMainPaneGroup")).Items;
+            PumpUntil(() => panes.Count > 0);
+
+            var pane = (RadPane)panes.Single();
+            Assert.Equal("7 / Grid / " + dataName, pane.Title);
+            Assert.Equal(rows, ((ICollection)((RadGridView)pane.Content).ItemsSource).Count);
+            Assert.Null(view._holderUserReport);
+        }
+    }
+}
