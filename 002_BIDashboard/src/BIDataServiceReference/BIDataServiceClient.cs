@@ -132,10 +132,6 @@ namespace BIDashboard.BIDataServiceReference {
         }
         
         public void GetCustomersAsync() {
-            this.GetCustomersAsync(null);
-        }
-        
-        public void GetCustomersAsync(object userState) {
             this.InvokeAsync(
                 (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetCustomers(callback, asyncState),
                 result => new object[] { ((BIDataService)(this)).EndGetCustomers(result) },
@@ -144,7 +140,7 @@ namespace BIDashboard.BIDataServiceReference {
                     if ((this.GetCustomersCompleted != null)) {
                         this.GetCustomersCompleted(this, new GetCustomersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
                     }
-                }, userState);
+                }, null);
         }
         
         public event EventHandler<GetOrdersCompletedEventArgs> GetOrdersCompleted;
@@ -158,10 +154,6 @@ namespace BIDashboard.BIDataServiceReference {
         }
         
         public void GetOrdersAsync() {
-            this.GetOrdersAsync(null);
-        }
-        
-        public void GetOrdersAsync(object userState) {
             this.InvokeAsync(
                 (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetOrders(callback, asyncState),
                 result => new object[] { ((BIDataService)(this)).EndGetOrders(result) },
@@ -170,7 +162,7 @@ namespace BIDashboard.BIDataServiceReference {
                     if ((this.GetOrdersCompleted != null)) {
                         this.GetOrdersCompleted(this, new GetOrdersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
                     }
-                }, userState);
+                }, null);
         }
         
         public event EventHandler<GetSalesPeopleCompletedEventArgs> GetSalesPeopleCompleted;
@@ -184,10 +176,6 @@ namespace BIDashboard.BIDataServiceReference {
         }
         
         public void GetSalesPeopleAsync() {
-            this.GetSalesPeopleAsync(null);
-        }
-        
-        public void GetSalesPeopleAsync(object userState) {
             this.InvokeAsync(
                 (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetSalesPeople(callback, asyncState),
                 result => new object[] { ((BIDataService)(this)).EndGetSalesPeople(result) },
@@ -196,7 +184,7 @@ namespace BIDashboard.BIDataServiceReference {
                     if ((this.GetSalesPeopleCompleted != null)) {
                         this.GetSalesPeopleCompleted(this, new GetSalesPeopleCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
                     }
-                }, userState);
+                }, null);
         }
         
         public event EventHandler<GetSalesPeopleWithOrdersCompletedEventArgs> GetSalesPeopleWithOrdersCompleted;
@@ -210,10 +198,6 @@ namespace BIDashboard.BIDataServiceReference {
         }
         
         public void GetSalesPeopleWithOrdersAsync() {
-            this.GetSalesPeopleWithOrdersAsync(null);
-        }
-        
-        public void GetSalesPeopleWithOrdersAsync(object userState) {
             this.InvokeAsync(
                 (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetSalesPeopleWithOrders(callback, asyncState),
                 result => new object[] { ((BIDataService)(this)).EndGetSalesPeopleWithOrders(result) },
@@ -222,7 +206,7 @@ namespace BIDashboard.BIDataServiceReference {
                     if ((this.GetSalesPeopleWithOrdersCompleted != null)) {
                         this.GetSalesPeopleWithOrdersCompleted(this, new GetSalesPeopleWithOrdersCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
                     }
-                }, userState);
+                }, null);
         }
         
         public event EventHandler<GetStringCompletedEventArgs> GetStringCompleted;
@@ -236,10 +220,6 @@ namespace BIDashboard.BIDataServiceReference {
         }
         
         public void GetStringAsync() {
-            this.GetStringAsync(null);
-        }
-        
-        public void GetStringAsync(object userState) {
             this.InvokeAsync(
                 (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetString(callback, asyncState),
                 result => new object[] { ((BIDataService)(this)).EndGetString(result) },
@@ -248,7 +228,7 @@ namespace BIDashboard.BIDataServiceReference {
                     if ((this.GetStringCompleted != null)) {
                         this.GetStringCompleted(this, new GetStringCompletedEventArgs(e.Results, e.Error, e.Cancelled, e.UserState));
                     }
-                }, userState);
+                }, null);
         }
         
         private void InvokeAsync(BeginOperationDelegate onBegin, EndOperationDelegate onEnd, System.Threading.SendOrPostCallback onCompleted, object userState) {
