@@ -35,6 +35,8 @@ namespace BIDashboard.Tests
             TestDatabase.Insert("SalesPeople", 1, "Sam", "Rep", "Bikes");
             TestDatabase.Insert("SalesPeople", 2, "Pat", "Lead", "Cars");
             TestDatabase.Insert("Orders", 1, 2, 9.5, new DateTime(2024, 5, 1), 1);
+            // Ann's order comes first, so Bo and order 2 first arrive nested, inside Sam's orders.
+            TestDatabase.Insert("Orders", 2, 1, 4.25, new DateTime(2024, 6, 1), 1);
             Plugin.Start(typeof(App).Assembly);
         }
 
@@ -62,8 +64,7 @@ namespace BIDashboard.Tests
             PumpUntil(() => customers != null && orders != null && salesPeople != null && withOrders != null && text != null);
 
             Assert.Equal(new[] { "Ann|Austin|TX", "Bo|Boise|ID" }, customers.Cast<Customer>().Select(c => c.Name + "|" + c.City + "|" + c.State).OrderBy(c => c));
-            var order = orders.Cast<Order>().Single();
-            Assert.Equal(new object[] { 1, 2, 9.5, new DateTime(2024, 5, 1), 1 }, new object[] { order.ID, order.CustomerID, order.Price, order.ShipDate, order.SalesID });
+            Assert.Equal(new[] { "1|2|9.5|2024-05-01|1", "2|1|4.25|2024-06-01|1" }, orders.Cast<Order>().Select(o => o.ID + "|" + o.CustomerID + "|" + o.Price.ToString(System.Globalization.CultureInfo.InvariantCulture) + "|" + o.ShipDate.ToString("yyyy-MM-dd") + "|" + o.SalesID).OrderBy(o => o));
             Assert.Equal(new[] { "Pat|Lead|Cars", "Sam|Rep|Bikes" }, salesPeople.Cast<SalesPeople>().Select(p => p.Name + "|" + p.Title + "|" + p.Specialty).OrderBy(p => p));
             Assert.Equal("Sam", withOrders.Cast<SalesPeople>().Single().Name);
             Assert.Equal("Bob", text);
@@ -71,7 +72,7 @@ namespace BIDashboard.Tests
 
         [Theory]
         [InlineData("Customers", 2)]
-        [InlineData("Orders", 1)]
+        [InlineData("Orders", 2)]
         [InlineData("SalesPeople", 2)]
         public void AHeldReportAndAServiceCallBuildThePaneFromTheServiceRows(string dataName, int rows)
         {

@@ -12,6 +12,7 @@ namespace BIDashboard.BIDataServiceReference {
         [DataMember] public string Name { get; set; }
         [DataMember] public string City { get; set; }
         [DataMember] public string State { get; set; }
+        [DataMember] public ObservableCollection<Order> Orders { get; set; }
     }
     
     [DataContract(Name="Order", Namespace="http://schemas.datacontract.org/2004/07/BIDashboard.Web", IsReference=true)]
@@ -21,6 +22,8 @@ namespace BIDashboard.BIDataServiceReference {
         [DataMember] public double Price { get; set; }
         [DataMember] public DateTime ShipDate { get; set; }
         [DataMember] public int SalesID { get; set; }
+        [DataMember] public Customer Customer { get; set; }
+        [DataMember] public SalesPeople SalesPeople { get; set; }
     }
     
     [DataContract(Name="SalesPeople", Namespace="http://schemas.datacontract.org/2004/07/BIDashboard.Web", IsReference=true)]
@@ -29,6 +32,7 @@ namespace BIDashboard.BIDataServiceReference {
         [DataMember] public string Name { get; set; }
         [DataMember] public string Title { get; set; }
         [DataMember] public string Specialty { get; set; }
+        [DataMember] public ObservableCollection<Order> Orders { get; set; }
     }
     
     public partial class GetCustomersCompletedEventArgs : AsyncCompletedEventArgs {
