@@ -120,25 +120,17 @@ namespace BIDashboard.BIDataServiceReference {
     /// context of the caller. The default constructor reads the endpoint
     /// "BIDataServiceReference.BIDataService" from configuration.
     /// </summary>
-    public partial class BIDataServiceClient : ClientBase<BIDataService>, BIDataService {
+    public partial class BIDataServiceClient : ClientBase<BIDataService> {
         
         public BIDataServiceClient() {
         }
         
         public event EventHandler<GetCustomersCompletedEventArgs> GetCustomersCompleted;
         
-        IAsyncResult BIDataService.BeginGetCustomers(AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginGetCustomers(callback, asyncState);
-        }
-        
-        ObservableCollection<Customer> BIDataService.EndGetCustomers(IAsyncResult result) {
-            return base.Channel.EndGetCustomers(result);
-        }
-        
         public void GetCustomersAsync() {
             this.InvokeAsync(
-                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetCustomers(callback, asyncState),
-                result => new object[] { ((BIDataService)(this)).EndGetCustomers(result) },
+                (inValues, callback, asyncState) => base.Channel.BeginGetCustomers(callback, asyncState),
+                result => new object[] { base.Channel.EndGetCustomers(result) },
                 state => {
                     InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                     if ((this.GetCustomersCompleted != null)) {
@@ -149,18 +141,10 @@ namespace BIDashboard.BIDataServiceReference {
         
         public event EventHandler<GetOrdersCompletedEventArgs> GetOrdersCompleted;
         
-        IAsyncResult BIDataService.BeginGetOrders(AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginGetOrders(callback, asyncState);
-        }
-        
-        ObservableCollection<Order> BIDataService.EndGetOrders(IAsyncResult result) {
-            return base.Channel.EndGetOrders(result);
-        }
-        
         public void GetOrdersAsync() {
             this.InvokeAsync(
-                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetOrders(callback, asyncState),
-                result => new object[] { ((BIDataService)(this)).EndGetOrders(result) },
+                (inValues, callback, asyncState) => base.Channel.BeginGetOrders(callback, asyncState),
+                result => new object[] { base.Channel.EndGetOrders(result) },
                 state => {
                     InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                     if ((this.GetOrdersCompleted != null)) {
@@ -171,18 +155,10 @@ namespace BIDashboard.BIDataServiceReference {
         
         public event EventHandler<GetSalesPeopleCompletedEventArgs> GetSalesPeopleCompleted;
         
-        IAsyncResult BIDataService.BeginGetSalesPeople(AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginGetSalesPeople(callback, asyncState);
-        }
-        
-        ObservableCollection<SalesPeople> BIDataService.EndGetSalesPeople(IAsyncResult result) {
-            return base.Channel.EndGetSalesPeople(result);
-        }
-        
         public void GetSalesPeopleAsync() {
             this.InvokeAsync(
-                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetSalesPeople(callback, asyncState),
-                result => new object[] { ((BIDataService)(this)).EndGetSalesPeople(result) },
+                (inValues, callback, asyncState) => base.Channel.BeginGetSalesPeople(callback, asyncState),
+                result => new object[] { base.Channel.EndGetSalesPeople(result) },
                 state => {
                     InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                     if ((this.GetSalesPeopleCompleted != null)) {
@@ -193,18 +169,10 @@ namespace BIDashboard.BIDataServiceReference {
         
         public event EventHandler<GetSalesPeopleWithOrdersCompletedEventArgs> GetSalesPeopleWithOrdersCompleted;
         
-        IAsyncResult BIDataService.BeginGetSalesPeopleWithOrders(AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginGetSalesPeopleWithOrders(callback, asyncState);
-        }
-        
-        ObservableCollection<SalesPeople> BIDataService.EndGetSalesPeopleWithOrders(IAsyncResult result) {
-            return base.Channel.EndGetSalesPeopleWithOrders(result);
-        }
-        
         public void GetSalesPeopleWithOrdersAsync() {
             this.InvokeAsync(
-                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetSalesPeopleWithOrders(callback, asyncState),
-                result => new object[] { ((BIDataService)(this)).EndGetSalesPeopleWithOrders(result) },
+                (inValues, callback, asyncState) => base.Channel.BeginGetSalesPeopleWithOrders(callback, asyncState),
+                result => new object[] { base.Channel.EndGetSalesPeopleWithOrders(result) },
                 state => {
                     InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                     if ((this.GetSalesPeopleWithOrdersCompleted != null)) {
@@ -215,18 +183,10 @@ namespace BIDashboard.BIDataServiceReference {
         
         public event EventHandler<GetStringCompletedEventArgs> GetStringCompleted;
         
-        IAsyncResult BIDataService.BeginGetString(AsyncCallback callback, object asyncState) {
-            return base.Channel.BeginGetString(callback, asyncState);
-        }
-        
-        string BIDataService.EndGetString(IAsyncResult result) {
-            return base.Channel.EndGetString(result);
-        }
-        
         public void GetStringAsync() {
             this.InvokeAsync(
-                (inValues, callback, asyncState) => ((BIDataService)(this)).BeginGetString(callback, asyncState),
-                result => new object[] { ((BIDataService)(this)).EndGetString(result) },
+                (inValues, callback, asyncState) => base.Channel.BeginGetString(callback, asyncState),
+                result => new object[] { base.Channel.EndGetString(result) },
                 state => {
                     InvokeAsyncCompletedEventArgs e = ((InvokeAsyncCompletedEventArgs)(state));
                     if ((this.GetStringCompleted != null)) {
@@ -242,6 +202,7 @@ namespace BIDashboard.BIDataServiceReference {
             base.InvokeAsync(onBegin, null, onEnd, state => operation.PostOperationCompleted(onCompleted, state), userState);
         }
         
+        // A channel of its own, as Silverlight's proxies have: Mono's default channel fails when several calls are in flight at once.
         protected override BIDataService CreateChannel() {
             return new BIDataServiceClientChannel(this);
         }
