@@ -143,17 +143,8 @@ namespace System.Windows
         // XAML attributes with no behaviour here.
         public string Width { get; set; }
         public string Height { get; set; }
-        public string MinWidth { get; set; }
-        public string MinHeight { get; set; }
         public string Margin { get; set; }
-        public string Padding { get; set; }
-        public string HorizontalAlignment { get; set; }
-        public string VerticalAlignment { get; set; }
         public string Background { get; set; }
-        public string Foreground { get; set; }
-        public string FontSize { get; set; }
-        public string FontWeight { get; set; }
-        public string Visibility { get; set; }
 
         public object FindName(string name)
         {
