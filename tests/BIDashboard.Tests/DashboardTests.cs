@@ -107,13 +107,15 @@ namespace BIDashboard.Tests
         }
 
         [Fact]
-        public void CancelEmptiesTheEditor()
+        public void CancelEmptiesTheEditorAndTheSameTypeOpensAgain()
         {
             Plugin.Select("xMenuList", 0);
             Assert.NotNull(Content("xMainContentControl"));
             Plugin.Click("xCancelButton");
             Assert.Null(Content("xMainContentControl"));
             Assert.Empty(Main.myReports);
+            Plugin.Select("xMenuList", 0);
+            Assert.IsType<MakeReportItemView>(Content("xMainContentControl"));
         }
 
         // Builds a pane through the user view: select the saved report, Add Report.

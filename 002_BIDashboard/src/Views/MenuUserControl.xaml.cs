@@ -52,9 +52,11 @@ namespace BIDashboard.Views
 
         private void xMenuList_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Assumes exactly one newly added item; a clear of the selection would leave
-            // AddedItems empty and throw here.
+            // Clearing the selection below raises this again with AddedItems empty.
+            if (e.AddedItems.Count == 0) return;
             IDashboardReport reportSelected = (e.AddedItems[0]) as IDashboardReport;
+            // Cleared so that the same type, picked again after Save or Cancel, opens an editor.
+            xMenuList.SelectedItem = null;
             switch (reportSelected.DisplayType)
             {
                 // Each choice gets a fresh report instance rather than the imported one, so edits
