@@ -37,7 +37,6 @@ namespace BIDashboard.Tests
             TestDatabase.Insert("Orders", 1, 2, 9.5, new DateTime(2024, 5, 1), 1);
             // Ann's order comes first, so Bo and order 2 first arrive nested, inside Sam's orders.
             TestDatabase.Insert("Orders", 2, 1, 4.25, new DateTime(2024, 6, 1), 1);
-            Plugin.Start(typeof(App).Assembly);
         }
 
         static void PumpUntil(Func<bool> done)
@@ -48,6 +47,9 @@ namespace BIDashboard.Tests
         [Fact]
         public void EveryOperationReturnsTheDatabaseRowsThroughWcf()
         {
+            // Started in the test, not the constructor: the runner would wrap the dispatcher's context in its own,
+            // count the proxy's calls, and wait for the last one on a dispatcher that nothing pumps any more.
+            Plugin.Start(typeof(App).Assembly);
             var client = ((MainPage)Plugin.Root).context;
             ICollection customers = null, orders = null, salesPeople = null, withOrders = null;
             string text = null;
@@ -76,6 +78,7 @@ namespace BIDashboard.Tests
         [InlineData("SalesPeople", 2)]
         public void AHeldReportAndAServiceCallBuildThePaneFromTheServiceRows(string dataName, int rows)
         {
+            Plugin.Start(typeof(App).Assembly);
             Plugin.Click("xUserViewButton");
             var view = (UserViewControl)((ContentControl)Plugin.Find("xMainTransition")).Content;
             view._holderUserReport = new UserReports { myID = 7, myReport = new GridReport { DataName = dataName } };

@@ -199,6 +199,9 @@ namespace BIDashboard.BIDataServiceReference {
             // Mono's ClientBase calls back on the I/O thread: the completion is posted to the
             // caller's synchronization context, as Silverlight's does.
             AsyncOperation operation = AsyncOperationManager.CreateOperation(userState);
+            // Mono opens the channel on each call's own thread, so calls started together race to open it:
+            // the first call opens it here, on the caller's thread.
+            if (base.State == CommunicationState.Created) base.Open();
             base.InvokeAsync(onBegin, null, onEnd, state => operation.PostOperationCompleted(onCompleted, state), userState);
         }
         
