@@ -196,12 +196,12 @@ namespace BIDashboard.BIDataServiceReference {
         }
         
         private void InvokeAsync(BeginOperationDelegate onBegin, EndOperationDelegate onEnd, System.Threading.SendOrPostCallback onCompleted, object userState) {
-            // Mono's ClientBase calls back on the I/O thread: the completion is posted to the
-            // caller's synchronization context, as Silverlight's does.
-            AsyncOperation operation = AsyncOperationManager.CreateOperation(userState);
             // Mono opens the channel on each call's own thread, so calls started together race to open it:
             // the first call opens it here, on the caller's thread.
             if (base.State == CommunicationState.Created) base.Open();
+            // Mono's ClientBase calls back on the I/O thread: the completion is posted to the
+            // caller's synchronization context, as Silverlight's does.
+            AsyncOperation operation = AsyncOperationManager.CreateOperation(userState);
             base.InvokeAsync(onBegin, null, onEnd, state => operation.PostOperationCompleted(onCompleted, state), userState);
         }
         
