@@ -14,7 +14,7 @@ namespace PluginHost
             var dll = AppDomain.CurrentDomain.GetData("plugin") as string;
             if (dll != null) return Run(dll);
             // The client runs in its own domain, configured by its ServiceReferences.ClientConfig.
-            dll = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../002_BIDashboard/src/bin/BIDashboard.dll"));
+            dll = Path.GetFullPath(args.Length > 0 ? args[0] : Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../BIDashboard/bin/BIDashboard.dll"));
             var dir = Path.GetDirectoryName(dll);
             var config = Path.GetFullPath(args.Length > 1 ? args[1] : Path.Combine(dir, "../ServiceReferences.ClientConfig"));
             var domain = AppDomain.CreateDomain("plugin", null, new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = config });
