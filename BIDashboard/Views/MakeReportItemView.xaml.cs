@@ -61,7 +61,7 @@ namespace BIDashboard.Views
             SaveUserReportType(this.DataContext as IDashboardReport);
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void xCancelButton_Click(object sender, RoutedEventArgs e)
         {
             (this.Parent as ContentControl).Content = null;
         }
