@@ -190,7 +190,7 @@ namespace BIDashboard.Views
         #region Order Data
         public ObservableCollection<Order> MakeOrderData()
         {
-            ObservableCollection<Order> MyOrders = new ObservableCollection<Order>(); ;
+            ObservableCollection<Order> MyOrders = new ObservableCollection<Order>();
             Random _rndSpin = new Random();
             // Gives 6 to 29 orders, with the upper bound excluded.
             int intTheNumber = _rndSpin.Next(6, 30);
@@ -279,7 +279,7 @@ namespace BIDashboard.Views
 
         public ObservableCollection<Customer> GetCustomerData()
         {
-            ObservableCollection<Customer> MyCutomers = new ObservableCollection<Customer>();
+            ObservableCollection<Customer> MyCustomers = new ObservableCollection<Customer>();
             Random _rndSpin = new Random();
             // Gives 6 to 46 customers, with the upper bound excluded.
             int intTheNumber = _rndSpin.Next(6, 47);
@@ -291,9 +291,9 @@ namespace BIDashboard.Views
                 MyCustomer.Name = "Customer Alpha " + i.ToString();
                 MyCustomer.City = "Chicago";
                 MyCustomer.State = "IL";
-                MyCutomers.Add(MyCustomer);
+                MyCustomers.Add(MyCustomer);
             }
-            return MyCutomers;
+            return MyCustomers;
         }
 
         /// <summary>
